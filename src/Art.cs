@@ -18,6 +18,7 @@ namespace KittyTarot
         public const uint Ink2   = 0x8C6896FF; // a second, paler ink for light dots
         public const uint Cream  = 0xFFF9F2FF; // paper, not white
         public const uint White  = 0xffffffff;
+        public const uint Line = Ink, PawPink = Pink3, Gold = Butter3; // the names the Scenes files read
 
         public const uint Pink1  = 0xFFE4EEFF;
         public const uint Pink2  = 0xFFC4DAFF;
@@ -449,7 +450,7 @@ namespace KittyTarot
             => Of(width, height, (x, y) => x >= left && x <= right && y >= top && y <= bottom);
 
         /// <summary>A rectangle whose corners are cut to a quarter circle.</summary>
-        public static Mask RoundedRect(int width, int height, int left, int top, int right, int bottom, float radius)
+        public static Mask RoundedRect(int width, int height, int left, int top, int right, int bottom, float radius = 1f)
         {
             // The extra quarter pixel loosens the corner test, so each arc takes in a few more
             // pixels.

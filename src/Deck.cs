@@ -12,6 +12,7 @@ namespace KittyTarot
         public const int Count = 78;
         public const int Majors = 22;
         public const int SuitSize = 14;
+        public const int Wands = 0, Cups = 1, Swords = 2, Pentacles = 3;
 
         public const int RibbonLetters = 10;
 

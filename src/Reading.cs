@@ -5,6 +5,11 @@ using System.Linq;
 namespace KittyTarot
 {
     /// <summary>
+    /// Where a reading stands: the deck in hand, cards being picked from the fan, the spread laid, or the deck cut into piles.
+    /// </summary>
+    internal enum Phase { Ready, Picking, Laid, Cutting }
+
+    /// <summary>
     /// One sitting at the tarot: a face-down deck and, as it's dealt, the cards laid out in the spread.
     /// </summary>
     internal sealed class Reading

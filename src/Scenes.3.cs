@@ -329,7 +329,7 @@ namespace KittyTarot
             var robe = Ellipse(15f, 56f, 35f, 68f).Minus(Ellipse(13f, 51f, 37f, 64f));
             // Subtracting a larger ellipse set higher from the lower one leaves a crescent with
             // its points upward.
-            p.Blob(robe, 0xFFE8A0FFu, 0x54385CFFu, thin: false);
+            p.Blob(robe, 0xFFE8A0FFu, 0x54385CFFu, border: false);
             p.Stamp(Sprites.Spark3, 6, 64, 0xFFFFFFFFu);
             p.Stamp(Sprites.Spark3, 42, 60, 0xFFFFFFFFu);
             return p;
@@ -337,15 +337,15 @@ namespace KittyTarot
 
         /// <summary>One of the temple's pillars: a full-height column with its capital
         /// and its letter.</summary>
-        private static void Pillar(Picture p, int left, uint fill, uint shade, uint letter, string text)
+        private static void Pillar(Picture p, int left, uint fill, uint shade, uint letter = 0u, string text = "")
         {
             // The column runs to row H, which is one past the bottom row, so it fills to the
             // bottom edge.
-            p.Blob(Rect(left, 6, left + 8, H), fill, 0x54385CFFu, thin: false);
+            p.Blob(Rect(left, 6, left + 8, H), fill, 0x54385CFFu, border: false);
             // A single shaded column one pixel inside the right edge, starting under the capital.
             p.Fill(Rect(left + 7, 7, left + 7, H - 1), shade);
             // The capital is one column wider on each side than the shaft and covers its top rows.
-            p.Blob(Rect(left - 1, 2, left + 9, 6), fill, 0x54385CFFu, thin: false);
+            p.Blob(Rect(left - 1, 2, left + 9, 6), fill, 0x54385CFFu, border: false);
             p.Fill(Rect(left, 5, left + 8, 5), shade);
             // An empty text skips the letter, which keeps the font routine from being called with
             // nothing to draw.
@@ -452,7 +452,7 @@ namespace KittyTarot
             var loaf = Circle(6.5f, 52f, 4.2f).Or(Circle(13.5f, 52f, 4.2f))
                 .Or(Poly((2.4f, 53.5f), (17.6f, 53.5f), (10f, 62f)));
             // Two circles and a triangle pointing down to (10, 62) make the heart shape.
-            p.Blob(loaf, 0xF496BAFFu, 0x54385CFFu, thin: false);
+            p.Blob(loaf, 0xF496BAFFu, 0x54385CFFu, border: false);
             p.Fill(loaf.Minus(loaf.Edge(false)).And(Where((x, y) => y <= 50)), 0xFFC4DAFFu);
             // A ring of radius 2.2 with 1.1 removed, a stem on rows 55-59 and a crossbar on row 57
             // make the Venus sign.

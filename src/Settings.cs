@@ -6,6 +6,11 @@ using UnityEngine;
 namespace KittyTarot
 {
     /// <summary>
+    /// How big the table is drawn: Medium at twice the cards' pixels, Large at three times.
+    /// </summary>
+    internal enum TableSize { Medium, Large }
+
+    /// <summary>
     /// What the mod is set up to do, in BepInEx's config file.
     /// </summary>
     internal sealed class Settings

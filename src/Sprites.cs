@@ -32,7 +32,7 @@ namespace KittyTarot
         };
 
         /// <summary>Colours a two-tone picture: 'k' takes the outline and 'X' the fill.</summary>
-        public static System.Func<char, uint> Two(uint fill, uint outline = Palette.Ink)
+        public static System.Func<char, uint> Two(uint fill = Palette.Pink3, uint outline = Palette.Ink)
             => letter => letter switch
             {
                 'k' => outline,
@@ -201,6 +201,9 @@ namespace KittyTarot
             "kbbbbbbbbk.",
             ".kkkkkkkk..",
         };
+
+        /// <summary>A cup lying on its side, spilt. Its picture is still to be drawn: a blank placeholder.</summary>
+        public static readonly string[] CupTipped = { };
 
         /// <summary>A sword, blade up.</summary>
         public static readonly string[] PipSword =
