@@ -24,7 +24,11 @@ InputManager input = game.AddComponent<InputManager>();
 QuadPainterGPU painter = game.AddComponent<QuadPainterGPU>();
 painter.IsActive = true;
 TaskManager tasks = game.AddComponent<TaskManager>();
-new GameObject("BepInEx_Manager").AddComponent<Plugin>();
+GameObject manager = new GameObject("BepInEx_Manager");
+// The game's managers and the loader's object live through scene changes.
+UnityEngine.Object.DontDestroyOnLoad(game);
+UnityEngine.Object.DontDestroyOnLoad(manager);
+manager.AddComponent<Plugin>();
 Settle(0.1f);
 Print("started");
 
@@ -52,6 +56,8 @@ for (; at < args.Length; at++)
             Engine.Frame();
             Vector2 uv = AccessTools.FieldRefAccess<QuadPainterGPU, Vector2>("previousUV")(painter);
             Console.WriteLine($"holding the left button at {point}: the game sees it {(input.IsMouseButton0Down ? "down" : "up")}, the painter's last point is {uv}");
+            RectTransform blocker = GameObject.Find("Area")?.GetComponent<RectTransform>();
+            Console.WriteLine(blocker == null ? "the click blocker is hidden" : $"the click blocker covers {blocker.anchoredPosition} size {blocker.sizeDelta} (bottom-left origin)");
             Engine.Frame(Mouse(EventType.MouseUp, point));
             break;
         case "wait": Settle(Number()); break;

@@ -47,6 +47,12 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.unscaledTime += FrameTime;
+            // As in Unity, Update already sees where the mouse is and whether it went down this frame.
+            if (events.Length > 0)
+            {
+                MoveMouse(events[0].mousePosition);
+                Input.held |= events[0].type == EventType.MouseDown;
+            }
             foreach (MonoBehaviour behaviour in Live()) behaviour.Send("Update");
             Input.pressed = KeyCode.None;
             OnGUI(new Event { type = EventType.Layout });

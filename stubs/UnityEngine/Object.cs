@@ -63,6 +63,10 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
+
+        /// <summary>As in Unity, only an object active in the hierarchy is found.</summary>
+        public static GameObject Find(string name) => All.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

@@ -30,7 +30,10 @@ namespace KittyTarot.Tests
             Painter = game.AddComponent<QuadPainterGPU>();
             Painter.IsActive = true;
             Tasks = game.AddComponent<TaskManager>();
-            new GameObject("BepInEx_Manager").AddComponent<Plugin>();
+            GameObject manager = new GameObject("BepInEx_Manager");
+            UnityEngine.Object.DontDestroyOnLoad(game);
+            UnityEngine.Object.DontDestroyOnLoad(manager);
+            manager.AddComponent<Plugin>();
             Wait(0.1f);
         }
 
