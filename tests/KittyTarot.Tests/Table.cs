@@ -50,6 +50,16 @@ namespace KittyTarot.Tests
             Wait(3f);
         }
 
+        /// <summary>Where the deck (0) and the three spread slots or cut piles (1-3) lie on screen, window in its own place at Medium.</summary>
+        public static Vector2 Column(int column) => new Vector2(new[] { 1220f, 1400f, 1570f, 1740f }[column], 300f);
+
+        /// <summary>Opens the window as a player who has seen the help already.</summary>
+        public void OpenSkippingHelp()
+        {
+            Plugin.Settings.HelpSeen.Value = true;
+            Icon();
+        }
+
         public void Icon() => Click(Find(d => d.Kind == "button" && d.Content.image != null).Rect.center);
 
         public void Button(string label) => Click(Find(d => d.Kind == "button" && d.Content.text == label).Rect.center);
@@ -66,6 +76,9 @@ namespace KittyTarot.Tests
             Rect rect = Textures()[n - 1].Rect;
             Click(new Vector2(rect.x + 2f, rect.center.y));
         }
+
+        /// <summary>The pixels of the topmost texture drawn at that point.</summary>
+        public Color32[] PixelsAt(Vector2 at) => ((Texture2D)Textures().Last(d => d.Rect.Contains(at)).Content.image).GetPixels32();
 
         public Engine.Drawing[] Textures() => Engine.Drawn.Where(d => d.Kind == "texture" && d.By == "TarotWindow").ToArray();
 
