@@ -82,6 +82,9 @@ namespace KittyTarot.Tests
 
         public Engine.Drawing[] Textures() => Engine.Drawn.Where(d => d.Kind == "texture" && d.By == "TarotWindow").ToArray();
 
+        /// <summary>Where the window's box is drawn.</summary>
+        public static Rect Window => Find(d => d.Kind == "box" && d.By == "TarotWindow").Rect;
+
         public bool Open => Engine.Drawn.Any(d => d.By == "TarotWindow");
 
         public bool Shows(string text) => Engine.Drawn.Any(d => d.By == "TarotWindow" && d.Content.text.Contains(text));

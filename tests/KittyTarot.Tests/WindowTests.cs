@@ -163,7 +163,7 @@ namespace KittyTarot.Tests
             Assert.True(table.Shows("How it works"));
             table.Button("");
             table.Button("M");
-            Assert.True(Table.Find(d => d.Kind == "box" && d.By == "TarotWindow").Rect.width > 1000f);
+            Assert.True(Table.Window.width > 1000f);
             Assert.NotNull(Table.Find(d => d.Kind == "button" && d.Content.text == "L"));
         }
 
@@ -175,10 +175,10 @@ namespace KittyTarot.Tests
             Vector2 title = new Vector2(1220f, 40f);
             Engine.Frame(Table.Mouse(EventType.MouseDown, title), Table.Mouse(EventType.MouseDrag, title - new Vector2(100f, -50f)), Table.Mouse(EventType.MouseUp, title - new Vector2(100f, -50f)));
             table.Wait(0.1f);
-            Assert.Equal(new Rect(1070f, 70f, 730f, 450f), Table.Find(d => d.Kind == "box" && d.By == "TarotWindow").Rect);
+            Assert.Equal(new Rect(1070f, 70f, 730f, 450f), Table.Window);
             Engine.Frame(Table.Mouse(EventType.MouseDown, new Vector2(1120f, 90f), 2), Table.Mouse(EventType.MouseUp, new Vector2(1120f, 90f)));
             table.Wait(0.1f);
-            Assert.Equal(new Rect(1170f, 20f, 730f, 450f), Table.Find(d => d.Kind == "box" && d.By == "TarotWindow").Rect);
+            Assert.Equal(new Rect(1170f, 20f, 730f, 450f), Table.Window);
         }
 
         [Fact]
@@ -199,7 +199,7 @@ namespace KittyTarot.Tests
             using (Table table = new Table(config))
             {
                 table.Icon();
-                Assert.Equal(100f, Table.Find(d => d.Kind == "box" && d.By == "TarotWindow").Rect.x);
+                Assert.Equal(100f, Table.Window.x);
                 Assert.NotNull(Table.Find(d => d.Kind == "button" && d.Content.text == "L"));
                 Assert.Equal("Click a card to turn it over", table.Status);
                 Assert.False(table.Shows("How it works"));
