@@ -229,7 +229,7 @@ internal static partial class Scenes
 		p.Fill(Rect(l - 5, 55, l + 5, 55), 0xF496_BAFF);
 		p.Blob(Circle(l, 57, 1.3f), 0xFFE8_A0FF, 0x5438_5CFF, true);
 		var (r, rh) = SmallCat(p, 40, 45, 0xFFC8_A6FF, Eyes.Happy, singing: true);
-		p.Dots(0x5438_5CFF, (r - 5, 37), (r - 5, 38), (r + 5, 37), (r + 5, 38)); // whiskers both sides
+		p.Dots(0x5438_5CFF, (r - 5, rh + 1), (r - 5, rh + 2), (r + 5, rh + 1), (r + 5, rh + 2)); // whiskers both sides
 		p.Dots(0xF0A0_78FF, (r - 4, rh - 2), (r + 4, rh - 2), (r - 1, 47), (r + 1, 47), (r - 3, 58), (r + 3, 60), (r + 4, 57));
 		return p;
 	}

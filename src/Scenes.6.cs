@@ -65,7 +65,7 @@ namespace KittyTarot
             p.Blob(pedestal, 0xB098E4FF, 0x54385CFFu);
             // Lightens the pedestal's face inside its outline, and the next Fill adds a darker
             // strip from x 31 to 33 down its right side.
-            p.Fill(Rect(16, 49, 33, W), 0xD6C4F7FF);
+            p.Fill(Rect(16, 49, 33, 64), 0xD6C4F7FF);
             p.Fill(Rect(31, 51, 33, 64), 0x846EC4FF);
 
             // Ring for the chains: radius 2.3 minus radius 0.9, centred on the pedestal at (24.5,

@@ -139,7 +139,7 @@ namespace KittyTarot
         // Each tower is 4 wide, and the roof triangle centred on it overhangs by 1.5 on each side.
         p.Blob(Rect(c, ground - 10, c + 4, ground), 0xF0E8FFFFu);
         p.Blob(Poly((c - 1.5f, ground - 9.5f), (c + 2, ground - 15.5f), (c + 5.5f, ground - 9.5f)), Palette.PawPink);
-        p[c + 2, ground - 6] = 0x8C6896FFu;   // a little window
+        p[c + 2, ground - 8] = 0x8C6896FFu;   // a little window, above the hall
       }
       // The hall runs from left+2 to left+9, so its ends overlap the inner halves of both towers.
       p.Blob(Rect(left + 2, ground - 6, left + 9, ground), 0xF0E8FFFFu);   // the hall between

@@ -50,6 +50,11 @@ namespace KittyTarot.Tests
                 Assert.True(scene.Pixels.Distinct().Count() > 4, $"card {card} has a blank picture");
                 Assert.Equal(scene[25, 36], CardFaces.Face(card)[CardFaces.PictureX + 25, CardFaces.PictureY + 36]);
             }
+            // The Devil's pedestal face is light down to its bottom row, and the castle behind the
+            // Four of Pentacles keeps a window in each tower.
+            Assert.Equal(0xD6C4F7FFu, Scenes.Of(15)[20, 62]);
+            Picture castle = Scenes.Of(Deck.Card(Deck.Pentacles, 4));
+            Assert.Equal((0x8C6896FFu, 0x8C6896FFu), (castle[38, 38], castle[45, 38]));
         }
     }
 }
