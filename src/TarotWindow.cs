@@ -255,7 +255,7 @@ internal sealed class TarotWindow : MonoBehaviour
             {
                 Angle = (float)(_random.NextDouble() * Math.PI * 2),
                 Radius = 20f + (float)_random.NextDouble() * 50f,
-                Speed = direction * (WashTime + (float)_random.NextDouble() * 2.2f),
+                Speed = direction * (1.6f + (float)_random.NextDouble() * 2.2f),
                 Spin = direction * (40f + (float)_random.NextDouble() * 160f),        // each turns at its own pace
                 Tilt = -40f + (float)_random.NextDouble() * 80f,
             });
@@ -293,7 +293,7 @@ internal sealed class TarotWindow : MonoBehaviour
             var at = order.IndexOf(card);
             // Picked cards fly out in pick order, 0.14 s apart. The rest go back to the deck after
             // 0.2 s plus 0.003 s per fan place; fan place 10 leaves at 0.23 s.
-            return at >= 0 ? at * DealGap : FlipAllGap + _reading.Deck.IndexOf(card) * 0.003f;
+            return at >= 0 ? at * DealGap : 0.2f + _reading.Deck.IndexOf(card) * 0.003f;
         });
     }
     private void CancelPick() => Change(() => _reading.CancelPick(), card => _reading.Deck.IndexOf(card) * 0.003f);
@@ -355,7 +355,7 @@ internal sealed class TarotWindow : MonoBehaviour
             _ => V(_layout.Deck)
         },
         Phase.Picking => _layout.FanPos(_reading.Deck.IndexOf(card), _reading.Deck.Count) is var (x, y)
-            ? new Vector2(x, y - (_reading.Picked.Contains(card) ? 16 : card == _hoverCard ? 6 : 0))
+            ? new Vector2(x, y - (_reading.Picked.Contains(card) ? TableLayout.PickLift : card == _hoverCard ? TableLayout.HoverLift : 0))
             : V(_layout.Deck),
         _ => Array.IndexOf(_reading.Slots, card) switch
         {
@@ -561,7 +561,7 @@ internal sealed class TarotWindow : MonoBehaviour
         for (var i = cards.Count - 1; i >= 0; i--)
         {
             var (x, y) = _layout.FanPos(i, cards.Count);
-            var lift = _reading.Picked.Contains(cards[i]) ? 16 : 0;
+            var lift = _reading.Picked.Contains(cards[i]) ? TableLayout.PickLift : 0;
             // Picked cards are drawn 16 px higher, so their hit area is stretched up by the same
             // amount.
             if (InCard(at, new Vector2(x, y), lift))
@@ -573,16 +573,16 @@ internal sealed class TarotWindow : MonoBehaviour
     private void DrawTable(float now)
     {
         GUI.DrawTexture(_table, _art.Table(_layout));
-        DrawText(_layout.Spread.Title, 0xD66E9CFFu, _layout.Width / 2f, _layout.TitleY);
+        DrawText(_layout.Spread.Title, Palette.Pink4, _layout.Width / 2f, _layout.TitleY);
         for (var spot = 0; spot < _layout.Slots.Length; spot++)
         {
             var middle = _layout.Slots[spot].Item1 + CardW / 2f;
-            DrawText(_layout.Spread.Positions[spot].Name, 0x54385CFFu, middle, _layout.LabelY);
+            DrawText(_layout.Spread.Positions[spot].Name, Palette.Ink, middle, _layout.LabelY);
             var card = _reading.Slots[spot];
             // "reversed" shows only once the card has landed and finished turning, so it never
             // labels a card still showing its back.
             if (card >= 0 && _reading.FaceUp[spot] && !_flips.ContainsKey(spot) && !_slides.ContainsKey(card) && Reversed(card))
-                DrawText("reversed", 0xD66E9CFFu, middle, _layout.LabelY + 10);
+                DrawText("reversed", Palette.Pink4, middle, _layout.LabelY + TableLayout.LabelLine);
         }
         var phase = _reading.Phase;
         // The riffle owns the deck for its whole length. Otherwise the pile and
@@ -649,7 +649,7 @@ internal sealed class TarotWindow : MonoBehaviour
                 DrawGlow(pos);
             DrawCard(_art.Back, pos);
             if (picked >= 0)
-                DrawText((picked + 1).ToString(), 0xD66E9CFFu, pos.x + CardW / 2f, pos.y - 10);
+                DrawText((picked + 1).ToString(), Palette.Pink4, pos.x + CardW / 2f, pos.y - 10);
         }
     }
     /// <summary>
@@ -760,7 +760,7 @@ internal sealed class TarotWindow : MonoBehaviour
         if (squash < 1f) // narrowing towards the middle is the flip turning edge on
         {
             // Never narrower than one table pixel, so the card doesn't vanish at the midpoint.
-            var width = Mathf.Max((float)_scale, Mathf.Round(rect.width * squash));
+            var width = Mathf.Max(_scale, Mathf.Round(rect.width * squash));
             rect = new Rect(Mathf.Round(rect.center.x - width / 2f), rect.y, width, rect.height);
         }
         GUI.DrawTexture(rect, texture);
@@ -886,9 +886,9 @@ internal sealed class TarotWindow : MonoBehaviour
                 GUIUtility.hotControl = 0;
                 _windowDragging = false;
                 // Stored in units and rounded, the same form Layout reads back.
-                var unmoved = ClampToScreen(_windowPos, _panel.size) / _unit;
-                S.WindowX.Value = Mathf.Round(unmoved.x);
-                S.WindowY.Value = Mathf.Round(unmoved.y);
+                var inUnits = ClampToScreen(_windowPos, _panel.size) / _unit;
+                S.WindowX.Value = Mathf.Round(inUnits.x);
+                S.WindowY.Value = Mathf.Round(inUnits.y);
                 ev.Use();
                 break;
         }
@@ -935,14 +935,14 @@ internal sealed class TarotWindow : MonoBehaviour
         var picture = new Rect(Mathf.Round(_panel.x + _pad + Units(24f)), Mathf.Round(_panel.center.y - height / 2f), width, height);
         GUI.DrawTexture(picture, _art.Face(card, Reversed(card)));
         var x = picture.xMax + Units(28f);
-        var width2 = Mathf.Max(0f, _panel.xMax - _pad - x);
+        var textWidth = Mathf.Max(0f, _panel.xMax - _pad - x);
         var y = picture.y + Units(16f);
-        GUI.Label(new Rect(x, y, width2, Units(40f)), $"<b>{Deck.Name(card)}</b>", _nameStyle);
+        GUI.Label(new Rect(x, y, textWidth, Units(40f)), $"<b>{Deck.Name(card)}</b>", _nameStyle);
         y += Units(44f);
         var turned = S.Reversals.Value ? _reading.Upside[card] ? "\nReversed (upside down)" : "\nUpright" : "";
-        var picture2 = CardFaces.HasPicture(card) ? "" : "\n\n<i>This card's picture is still being drawn.</i>";
-        var text = $"{Deck.Kind(card)}\n\n<b>{_reading.Spread.Positions[_detail].Name}</b>{turned}{picture2}\n\n<color=#ffffff88>Click to close</color>";
-        GUI.Label(new Rect(x, y, width2, picture.yMax - y), text, _detailStyle);
+        var stillDrawn = CardFaces.HasPicture(card) ? "" : "\n\n<i>This card's picture is still being drawn.</i>";
+        var text = $"{Deck.Kind(card)}\n\n<b>{_reading.Spread.Positions[_detail].Name}</b>{turned}{stillDrawn}\n\n<color=#ffffff88>Click to close</color>";
+        GUI.Label(new Rect(x, y, textWidth, picture.yMax - y), text, _detailStyle);
     }
     private void DrawHelp()
     {
