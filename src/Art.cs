@@ -18,7 +18,6 @@ namespace KittyTarot
         public const uint Ink2   = 0x8C6896FF; // a second, paler ink for light dots
         public const uint Cream  = 0xFFF9F2FF; // paper, not white
         public const uint White  = 0xffffffff;
-        public const uint Line = Ink, PawPink = Pink3, Gold = Butter3; // the names the Scenes files read
 
         public const uint Pink1  = 0xFFE4EEFF;
         public const uint Pink2  = 0xFFC4DAFF;

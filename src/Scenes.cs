@@ -25,8 +25,8 @@ namespace KittyTarot
       p.Blob(Ellipse(c - 4, top + 12, c - 1, top + 15).Or(Ellipse(c + 1, top + 12, c + 4, top + 15)), fur);
       p.Blob(Ellipse(c - 4, top + 0, c + 4, top + 8), fur);
       p.Blob(Ellipse(c - 6, top + 1, c - 3, top + 8).Or(Ellipse(c + 3, top + 1, c + 6, top + 8)), ears);
-      p.Dots(Palette.Line, (c - 2, top + 4), (c + 2, top + 4), (c, top + 6));
-      p[c, top + 7] = Palette.PawPink;
+      p.Dots(Palette.Ink, (c - 2, top + 4), (c + 2, top + 4), (c, top + 6));
+      p[c, top + 7] = Palette.Pink3;
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ namespace KittyTarot
     /// </summary>
     private static void Rod(Picture p, uint colour, float x0, float y0, float x1, float y1)
     {
-      p.Fill(Line(3f, (x0, y0), (x1, y1)), Palette.Line);         // outline
+      p.Fill(Line(3f, (x0, y0), (x1, y1)), Palette.Ink);         // outline
       p.Fill(Line(1.2f, (x0, y0), (x1, y1)), colour);             // and the wood or steel
     }
 
@@ -89,7 +89,7 @@ namespace KittyTarot
     {
       // Heart7 is stamped 3 pixels up and left of the rounded tip, so its middle lands on the tip.
       p.Stamp(Sprites.Heart7, (int)Math.Round(tipX) - 3, (int)Math.Round(tipY) - 3,
-        Sprites.Two(Palette.PawPink, Palette.Line));
+        Sprites.Two(Palette.Pink3, Palette.Ink));
     }
 
     private static void Sword(Picture p, float tipX, float tipY, float endX, float endY)
@@ -100,13 +100,13 @@ namespace KittyTarot
       float a = dx / length, b = dy / length;
       float gx = endX - a * 4.5f, gy = endY - b * 4.5f;
 
-      p.Fill(Line(1f, (tipX, tipY), (tipX + a * 2f, tipY + b * 2f)), Palette.Line);   // the point
+      p.Fill(Line(1f, (tipX, tipY), (tipX + a * 2f, tipY + b * 2f)), Palette.Ink);   // the point
       Rod(p, Palette.White, tipX + a * 2.5f, tipY + b * 2.5f, gx, gy);                 // the blade
-      Rod(p, Palette.PawPink, gx, gy, endX - a, endY - b);                             // the grip
+      Rod(p, Palette.Pink3, gx, gy, endX - a, endY - b);                             // the grip
       // (-b, a) is perpendicular to the blade, giving a guard about 4.8 wide. For tip (10,10) and
       // end (10,30), the guard runs from (7.6,25.5) to (12.4,25.5), the blade from (10,12.5) to
       // (10,25.5), and the grip on to (10,29).
-      Rod(p, Palette.Gold, gx - b * 2.4f, gy + a * 2.4f, gx + b * 2.4f, gy - a * 2.4f); // the cross-guard, long across the blade
+      Rod(p, Palette.Butter3, gx - b * 2.4f, gy + a * 2.4f, gx + b * 2.4f, gy - a * 2.4f); // the cross-guard, long across the blade
     }
 
     private static void Blindfold(Picture p, int left, int top, int right, int bottom, int eyeY, uint cloth)
@@ -138,7 +138,7 @@ namespace KittyTarot
       {
         // Each tower is 4 wide, and the roof triangle centred on it overhangs by 1.5 on each side.
         p.Blob(Rect(c, ground - 10, c + 4, ground), 0xF0E8FFFFu);
-        p.Blob(Poly((c - 1.5f, ground - 9.5f), (c + 2, ground - 15.5f), (c + 5.5f, ground - 9.5f)), Palette.PawPink);
+        p.Blob(Poly((c - 1.5f, ground - 9.5f), (c + 2, ground - 15.5f), (c + 5.5f, ground - 9.5f)), Palette.Pink3);
         p[c + 2, ground - 8] = 0x8C6896FFu;   // a little window, above the hall
       }
       // The hall runs from left+2 to left+9, so its ends overlap the inner halves of both towers.
@@ -148,14 +148,14 @@ namespace KittyTarot
 
     /// <summary>The cup pip as a picture of its own.</summary>
     private static Picture CupPicture() => CardFaces.Sprite(Sprites.PipCup, Key(
-        ('k', Palette.Line), ('T', 0xFFC8A6FFu), ('w', Palette.White), ('P', Palette.PawPink), ('b', 0xBADCFAFFu)));
+        ('k', Palette.Ink), ('T', 0xFFC8A6FFu), ('w', Palette.White), ('P', Palette.Pink3), ('b', 0xBADCFAFFu)));
 
     private static void CupFlower(Picture p, int cx, int cy, uint petals)
     {
       // The stem is one column wide and two rows tall, under a flower stamped 2 left and 8 up from
       // (cx, cy). Its 'y' pixels turn gold and every other letter takes the petal colour.
       p.Fill(Rect(cx - 1, cy - 5, cx - 1, cy - 4), 0x58A480FFu);   // the stem
-      p.Stamp(Sprites.Flower, cx - 2, cy - 8, letter => letter == 'y' ? Palette.Gold : petals);
+      p.Stamp(Sprites.Flower, cx - 2, cy - 8, letter => letter == 'y' ? Palette.Butter3 : petals);
     }
 
     private static void Cottage(Picture p, int left, int ground, uint wall, uint roof)
@@ -214,7 +214,7 @@ namespace KittyTarot
 
       // the ground: a ledge with its face, and tufts on it
       Mask ledge = Poly((-1, 54), (36, 54), (37, 57), (35, 60), (36, 63), (34, 66), (35, 70), (33, 73), (-1, 73));
-      p.Blob(ledge, 0xFFC8A6FFu, Palette.Line, false);
+      p.Blob(ledge, 0xFFC8A6FFu, Palette.Ink, false);
       Mask ledgeFace = ledge.Minus(ledge.Edge(false));
       // Removing a copy of the ledge shifted 3 pixels left leaves a strip about 3 wide along the
       // jagged right face, which becomes the darker cliff.
@@ -237,8 +237,8 @@ namespace KittyTarot
       p.Blob(Ellipse(-1, 45, 9, 51), Palette.White);
       p.Blob(Ellipse(4, 37, 12, 45).Or(Ellipse(10, 40, 14, 44)), Palette.White);
       p.Blob(Ellipse(3, 38, 6, 45), 0xFFC8A6FFu);
-      p.Dots(Palette.Line, (9, 40), (14, 41), (14, 42));
-      p.Dots(Palette.PawPink, (12, 45));
+      p.Dots(Palette.Ink, (9, 40), (14, 41), (14, 42));
+      p.Dots(Palette.Pink3, (12, 45));
 
       p.Blob(Line(3f, (19, 46), (17, 42), (16, 38), (17.5f, 35)), 0xFFC8A6FFu);
 
@@ -253,7 +253,7 @@ namespace KittyTarot
       p.Fill(couchFace.And(Ellipse(15, 40, 22, 46)), 0x8C6896FFu);
       p.Fill(couchFace.And(Ellipse(27, 39, 33, 45)), 0xFFC8A6FFu);
       p.Blob(Line(2.5f, (33, 48), (37, 48)).Or(Ellipse(36, 46, 39, 49)), Palette.White);
-      p.Blob(Ellipse(20, 35, 28, 43), Palette.PawPink);
+      p.Blob(Ellipse(20, 35, 28, 43), Palette.Pink3);
       p.Dots(Palette.White, (22, 38), (25, 37), (23, 41), (26, 40));
       p.Blob(Ellipse(20, 31, 23, 34).Or(Ellipse(25, 31, 28, 34)), 0xD66E9CFFu);
       p.Blob(Ellipse(23, 33, 25, 35), 0xD66E9CFFu);
@@ -266,12 +266,12 @@ namespace KittyTarot
       Mask kittenFaceMask = kittenFace.Minus(kittenFace.Edge(false));
       p.Fill(kittenFaceMask.And(Ellipse(25, 28, 32, 35)), 0xFFC8A6FFu);
       p.Fill(kittenFaceMask.And(Ellipse(36, 28, 43, 34)), 0x8C6896FFu);
-      p.Dots(Palette.Line, (30, 38), (31, 37), (32, 38), (36, 38), (37, 37), (38, 38));  // the closed eyes
+      p.Dots(Palette.Ink, (30, 38), (31, 37), (32, 38), (36, 38), (37, 37), (38, 38));  // the closed eyes
       p.Dots(0xD66E9CFFu, (34, 39));
-      p.Dots(Palette.Line, (33, 40), (35, 40));
+      p.Dots(Palette.Ink, (33, 40), (35, 40));
       p.Dots(0xFFC4DAFFu, (29, 40), (30, 40), (38, 40), (39, 40));  // cheek fluff
-      p.Stamp(Sprites.Flower, 39, 27, letter => letter == 'y' ? Palette.Gold : Palette.PawPink);
-      Hearts(p, Palette.PawPink, (9, 25), (43, 42));
+      p.Stamp(Sprites.Flower, 39, 27, letter => letter == 'y' ? Palette.Butter3 : Palette.Pink3);
+      Hearts(p, Palette.Pink3, (9, 25), (43, 42));
       return p;
     }
 
@@ -284,11 +284,11 @@ namespace KittyTarot
       {
         double angle = i * Math.PI / 4;
         float dx = (float)Math.Cos(angle), dy = (float)Math.Sin(angle);
-        p.Fill(Line(1.5f, (cx + dx * (radius + 2.5f), cy + dy * (radius + 2.5f)), (cx + dx * (radius + 4.5f), cy + dy * (radius + 4.5f))), Palette.Gold);
+        p.Fill(Line(1.5f, (cx + dx * (radius + 2.5f), cy + dy * (radius + 2.5f)), (cx + dx * (radius + 4.5f), cy + dy * (radius + 4.5f))), Palette.Butter3);
       }
       // The disc is drawn after the rays, so it covers any overlap. The half-radius highlight is
       // shifted one pixel up and left.
-      p.Blob(Circle(cx, cy, radius), 0xFFE8A0FFu, Palette.Line, false);
+      p.Blob(Circle(cx, cy, radius), 0xFFE8A0FFu, Palette.Ink, false);
       p.Fill(Circle(cx - 1, cy - 1, radius * 0.5f), 0xFFF8D6FFu);
     }
 
@@ -322,13 +322,13 @@ namespace KittyTarot
         (33, 3, 4), (39, 2, 5), (45, 3, 5), (50, 6, 4));
 
       Mask hall = Poly((3, 73), (9, 62), (16, 57), (33, 57), (40, 62), (46, 73));
-      p.Blob(hall, 0xB098E4FFu, Palette.Line, false);
+      p.Blob(hall, 0xB098E4FFu, Palette.Ink, false);
       // The hall's top rows, down to y 59, are lightened inside its outline.
       p.Fill(hall.Minus(hall.Edge(false)).And(Where((x, y) => y <= 59)), 0xD6C4F7FFu);
 
       Mask towers = Poly(
         (17, 58), (17, 21), (19, 19), (21, 22), (23, 18), (26, 21), (28, 19), (30, 22), (32, 20), (32, 58));
-      p.Blob(towers, 0xF0E8FFFFu, Palette.Line, true);
+      p.Blob(towers, 0xF0E8FFFFu, Palette.Ink, true);
       // Mortar lines every fifth row. Below row 22, joints fall every 6 columns and shift 3 on
       // alternate courses. At y=25 the joints are x 21 and 27, and at y=30 they are x 18, 24 and
       // 30.
@@ -343,19 +343,19 @@ namespace KittyTarot
         // This brighter pixel replaces one of the glow dots just painted.
         p[wx + 1, wy + 3] = 0xFFE8A0FFu;
       }
-      p.Blob(Rect(23, 53, 26, 58).Or(Circle(24.5f, 53, 1.6f)), 0xF0A078FFu, Palette.Line, true);   // door
+      p.Blob(Rect(23, 53, 26, 58).Or(Circle(24.5f, 53, 1.6f)), 0xF0A078FFu, Palette.Ink, true);   // door
 
       foreach (var (mx, my) in new[] { (19f, 15f), (24f, 12f), (29f, 15f) })
       {
         // Each drop is a circle joined to a triangle pointing up, with a yellow core added after.
-        p.Blob(Circle(mx, my + 3, 2.7f).Or(Poly((mx - 2.6f, my + 3), (mx - 0.5f, my - 3.5f), (mx + 2.6f, my + 3))), 0xFFC8A6FFu, Palette.Line, true);
+        p.Blob(Circle(mx, my + 3, 2.7f).Or(Poly((mx - 2.6f, my + 3), (mx - 0.5f, my - 3.5f), (mx + 2.6f, my + 3))), 0xFFC8A6FFu, Palette.Ink, true);
         p.Fill(Circle(mx, my + 3.5f, 1.2f), 0xFFE8A0FFu);
       }
-      p.Blob(Poly((44, 3), (34, 11), (38.5f, 12), (26, 22), (32.5f, 13.5f), (28, 13), (37, 3)), 0xFFE8A0FFu, Palette.Line, true);
+      p.Blob(Poly((44, 3), (34, 11), (38.5f, 12), (26, 22), (32.5f, 13.5f), (28, 13), (37, 3)), 0xFFE8A0FFu, Palette.Ink, true);
       // A one-pixel white highlight along the upper part of the zigzag.
       p.Fill(Line(1f, (39, 5), (33, 10)), Palette.White);
 
-      p.Stamp(Sprites.Crown, 5, 8, Key(('k', Palette.Line), ('y', 0xFFE8A0FFu), ('Y', Palette.Gold), ('r', Palette.PawPink), ('b', 0xBADCFAFFu)));
+      p.Stamp(Sprites.Crown, 5, 8, Key(('k', Palette.Ink), ('y', 0xFFE8A0FFu), ('Y', Palette.Butter3), ('r', Palette.Pink3), ('b', 0xBADCFAFFu)));
       p.Dots(Palette.White, (4, 6), (16, 9), (15, 5));
       Sparkles(p, 0xFFE8A0FFu, (11, 21), (41, 22), (7, 50), (43, 54), (12, 62), (37, 66));
 
