@@ -25,7 +25,7 @@ namespace KittyTarot
         public static Picture Face(int card)
         {
             int suit = Deck.Suit(card);
-            Picture face = Base(Palette.Band(suit), 0xFFFFFFFF, 0xFFF9F2FF, out Mask[] rings);
+            Picture face = Base(Palette.Band(suit), Palette.White, Palette.Cream, out Mask[] rings);
             string numeral = Deck.Numeral(card);
             // With no numeral, a width of 5 centres the heart and places the paws as if it were
             // text; nx is then (70 - 5) / 2 = 32.
@@ -33,19 +33,19 @@ namespace KittyTarot
             int nx = (Width - nw) / 2;
             if (numeral != null)
             {
-                TarotFont.Draw(face, numeral, nx, 9, 0x54385CFF);
+                TarotFont.Draw(face, numeral, nx, 9, Palette.Ink);
             }
             else
             {
                 face.Stamp(Sprites.Heart5, nx, 10, Palette.Ribbon(suit));
             }
-            face.Stamp(Sprites.PawSmall, nx - 11, 9, 0xF496BAFF);
-            face.Stamp(Sprites.PawSmall, nx + nw + 4, 9, 0xF496BAFF);
+            face.Stamp(Sprites.PawSmall, nx - 11, 9, Palette.Pink3);
+            face.Stamp(Sprites.PawSmall, nx + nw + 4, 9, Palette.Pink3);
 
             // The window: a dark frame, the picture inside its eroded mask.
             Mask window = Mask.RoundedRect(Width, Height, WindowLeft, WindowTop, WindowRight,
                 WindowBottom, 3f);
-            face.Fill(window, 0x54385CFF);
+            face.Fill(window, Palette.Ink);
             Picture scene = Scenes.Of(card) ?? Placeholder(card);
             // The eroded mask keeps the picture one pixel inside the dark window fill, which is
             // why PictureX/Y are WindowLeft/Top + 1.
@@ -64,22 +64,22 @@ namespace KittyTarot
         // The deck-back: the same frame as a face in other colours, with a pattern in the field.
         public static Picture Back()
         {
-            Picture back = Base(0xB098E4FF, 0xFFFFFFFF, 0xFFE4EEFF, out Mask[] rings);
+            Picture back = Base(Palette.Lav3, Palette.White, Palette.Pink1, out Mask[] rings);
             // Dots where both diagonals are multiples of 6, giving a diagonal lattice: (0,0),
             // (3,3), (6,0) and so on, kept to the inner field.
             back.Fill(
                 rings[7].And(Mask.Of(Width, Height, (int x, int y) => (x + y) % 6 == 0 && (x - y) % 6 == 0)),
-                0xFFC4DAFF);
+                Palette.Pink2);
             // Centred on (34.5, 59.5), the card's exact middle, so the half-turn copy below leaves
             // the medallion whole.
-            back.Blob(Mask.Circle(Width, Height, 34.5f, 59.5f, 14.5f), 0xD6C4F7FF, 0x54385CFF, false);
+            back.Blob(Mask.Circle(Width, Height, 34.5f, 59.5f, 14.5f), Palette.Lav2, Palette.Ink, false);
             Mask ring = Mask.Circle(Width, Height, 34.5f, 59.5f, 11.5f).Edge(false);
-            back.Fill(ring.And(Mask.Of(Width, Height, (int x, int y) => (x + y) % 3 == 0)), 0xFFFFFFFF);
-            Picture heart = Sprite(Sprites.Heart8, Sprites.Two(0xF496BAFF, 0x54385CFF));
+            back.Fill(ring.And(Mask.Of(Width, Height, (int x, int y) => (x + y) % 3 == 0)), Palette.White);
+            Picture heart = Sprite(Sprites.Heart8, Sprites.Two(Palette.Pink3, Palette.Ink));
             back.Paste(heart, 31, 51);
             back.Paste(heart.QuarterTurn(false), 24, 56);
             back.Paste(heart.QuarterTurn(true), 40, 56);
-            back.Stamp(Sprites.PawBig, 30, 17, Sprites.Two(0xF496BAFF, 0x54385CFF));
+            back.Stamp(Sprites.PawBig, 30, 17, Sprites.Two(Palette.Pink3, Palette.Ink));
             Picture moon = Moon();
             back.Paste(moon, 10, 10);
             // Places the mirrored moon at 51..59, ten pixels from the right edge, matching the
@@ -87,10 +87,10 @@ namespace KittyTarot
             back.Paste(moon.Mirrored(), WindowRight - moon.Width, 10);
             foreach (var s in new[] { (20, 24), (47, 25), (13, 36), (54, 39), (33, 33) })
             {
-                back.Stamp(Sprites.Spark3, s.Item1, s.Item2, 0xFFFFFFFF);
+                back.Stamp(Sprites.Spark3, s.Item1, s.Item2, Palette.White);
             }
             // The lower rows repeat the upper ones turned half round.
-            for (int y = WindowRight; y < Height; y++)
+            for (int y = Height / 2; y < Height; y++)
             {
                 for (int x = 0; x < Width; x++)
                 {
@@ -99,7 +99,7 @@ namespace KittyTarot
             }
             // Stamped after the half-turn copy so the gem is neither rotated nor duplicated.
             back.Stamp(Sprites.Gem4, 33, 58,
-                (char letter) => letter == 'w' ? 0xFFFFFFFF : 0xF6C86EFF);
+                (char letter) => letter == 'w' ? Palette.White : Palette.Butter3);
             return back;
         }
 
@@ -122,13 +122,13 @@ namespace KittyTarot
             }
             // Rings are filled from outer to inner, each over the last, so each colour stays
             // visible only as a one-pixel band.
-            picture.Fill(rings[0], 0x54385CFF);
+            picture.Fill(rings[0], Palette.Ink);
             picture.Fill(rings[1], band);
             // Integer halving of x + y gives two-pixel dashes along the diagonals, limited to ring
             // 3.
             picture.Fill(rings[3].Minus(rings[4])
                 .And(Mask.Of(Width, Height, (int x, int y) => ((x + y) / 2) % 2 == 0)), stitch);
-            picture.Fill(rings[6], 0x54385CFF);
+            picture.Fill(rings[6], Palette.Ink);
             picture.Fill(rings[7], inner);
             return picture;
         }
@@ -149,8 +149,8 @@ namespace KittyTarot
             Mask left = Mask.Polygon(Width, Height, (0f, fold), (9f, fold), (9f, tip), (0f, tip), (3f, mid));
             Mask right = Mask.Polygon(Width, Height, (Width - 1, fold), (Width - 10, fold), (Width - 10, tip),
                 (Width - 1, tip), (Width - 4, mid));
-            p.Blob(left.Or(right), shade, 0x54385CFF, false);
-            p.Blob(Mask.Rect(Width, Height, 4, top, Width - 5, bottom), body, 0x54385CFF, false);
+            p.Blob(left.Or(right), shade, Palette.Ink, false);
+            p.Blob(Mask.Rect(Width, Height, 4, top, Width - 5, bottom), body, Palette.Ink, false);
 
             const int Lead = 9;
             int y = top + (two ? 2 : 3);
@@ -160,7 +160,7 @@ namespace KittyTarot
                 // The shadow is drawn first, one pixel lower, so the white text covers all of it
                 // except its bottom edge.
                 TarotFont.Draw(p, line, lx, y + 1, shade);
-                TarotFont.Draw(p, line, lx, y, 0xFFFFFFFF);
+                TarotFont.Draw(p, line, lx, y, Palette.White);
                 y += Lead;
             }
         }
@@ -172,10 +172,10 @@ namespace KittyTarot
             Picture p = new Picture(PictureWidth, PictureHeight);
             p.Gradient((0f, Palette.SkyTop(suit)), (0.55f, Palette.SkyMiddle(suit)),
                 (1f, Palette.SkyBottom(suit)));
-            p.Stamp(Sprites.PawBig, 20, 31, Sprites.Two(0xFFFFFFFF, 0x8C6896FF));
+            p.Stamp(Sprites.PawBig, 20, 31, Sprites.Two(Palette.White, Palette.Ink2));
             foreach (var s in new[] { (8, 12), (39, 18), (11, 52), (37, 58) })
             {
-                p.Stamp(Sprites.Spark3, s.Item1, s.Item2, 0xFFFFFFFF);
+                p.Stamp(Sprites.Spark3, s.Item1, s.Item2, Palette.White);
             }
             return p;
         }
@@ -186,7 +186,7 @@ namespace KittyTarot
             // ellipse outside the 9x9 grid has no effect.
             Mask moon = Mask.Ellipse(9, 9, 0f, 0f, 8f, 8f).Minus(Mask.Ellipse(9, 9, 3f, -1f, 10f, 6f));
             Picture p = new Picture(9, 9);
-            p.Blob(moon, 0xFFE8A0FF, 0x54385CFF, false);
+            p.Blob(moon, Palette.Butter2, Palette.Ink, false);
             return p;
         }
 

@@ -63,7 +63,7 @@ namespace KittyTarot
         {
             int rank = Rank(card);
             if (IsMajor(card)) return Roman[rank];
-            return rank >= 2 && rank <= RibbonLetters ? Roman[rank] : null;
+            return rank >= 2 && rank <= 10 ? Roman[rank] : null;
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace KittyTarot
         {
             if (IsMajor(card)) return "Major card " + Roman[card];
             int rank = Rank(card);
-            return rank <= RibbonLetters ? $"{SuitNames[Suit(card)]}, {rank}" : "Court card, " + SuitNames[Suit(card)];
+            return rank <= 10 ? $"{SuitNames[Suit(card)]}, {rank}" : "Court card, " + SuitNames[Suit(card)];
         }
 
         /// <summary>

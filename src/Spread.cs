@@ -37,8 +37,8 @@ namespace KittyTarot
             Positions = positions;
             foreach (Position position in positions)
             {
-                Width = System.Math.Max(Width, position.X + 70);
-                Height = System.Math.Max(Height, position.Y + 120);
+                Width = System.Math.Max(Width, position.X + CardFaces.Width);
+                Height = System.Math.Max(Height, position.Y + CardFaces.Height);
             }
         }
 
@@ -52,7 +52,7 @@ namespace KittyTarot
         /// </summary>
         public const int Gap = 14;
 
-        private const int Step = 70 + Gap;
+        private const int Step = CardFaces.Width + Gap;
 
         public static readonly Spread Three = new Spread("three", "Past, present, future",
             new Position("Past", 0, 0),

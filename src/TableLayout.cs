@@ -22,7 +22,7 @@ namespace KittyTarot
         public readonly int Width, Height;
         public readonly int TitleY;
 
-        // (X, Y)s.
+        // Where the deck, each slot and each cut pile sit, as (X, Y).
         public readonly (int X, int Y) Deck;
         public readonly (int X, int Y)[] Slots, CutPiles;
         public readonly int LabelY;
@@ -69,12 +69,12 @@ namespace KittyTarot
             // A single card sits in the middle, and the guard keeps n - 1 from dividing by zero.
             // With five cards, the ends get arc 1 and stand at Top + 12, and the middle stands at
             // Top + 4.
-            float x = Inset, space = Width - 2 * Inset - 70, pivot = n > 1 ? i / (float)(n - 1) : .5f;
+            float x = Inset, space = Width - 2 * Inset - CardFaces.Width, pivot = n > 1 ? i / (float)(n - 1) : .5f;
             float step = 2 * pivot - 1, arc = step * step;
             return (x + pivot * space, Top + 4 + FanArc * arc);
         }
 
         // How many edges of thickness a pile of that many cards is drawn with.
-        public static int Edges(int cards) { return cards > 1 ? Math.Min(PileDepth, (cards + 11) / TitleHeight) : 0; }
+        public static int Edges(int cards) { return cards > 1 ? Math.Min(PileDepth, (cards + 11) / 12) : 0; }
     }
 }

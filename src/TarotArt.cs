@@ -13,7 +13,7 @@ namespace KittyTarot
         public readonly Texture2D Back, Glow, PileEdge, Pixel;           // Card, glow, pile thickness and a single opaque pixel under a panel.
 
         // Faces are made only as they are asked for.
-        private readonly Texture2D[] _faces = new Texture2D[78], _turned = new Texture2D[78];
+        private readonly Texture2D[] _faces = new Texture2D[Deck.Count], _turned = new Texture2D[Deck.Count];
 
         // The table cloth and the layout it was drawn for.
         private Texture2D _table;
@@ -89,10 +89,10 @@ namespace KittyTarot
             for (int y = 0; y < picture.Height; y++)
                 for (int x = 0; x < picture.Width; x++)
                 {
-                    uint argb = picture.Pixels[y * picture.Width + x];
+                    uint rgba = picture.Pixels[y * picture.Width + x];
 
                     // One byte per channel, the highest first.
-                    rows[(picture.Height - 1 - y) * picture.Width + x] = new Color32((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
+                    rows[(picture.Height - 1 - y) * picture.Width + x] = new Color32((byte)(rgba >> 24), (byte)(rgba >> 16), (byte)(rgba >> 8), (byte)rgba);
                 }
             texture.SetPixels32(rows);
 
