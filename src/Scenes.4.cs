@@ -217,8 +217,8 @@ namespace KittyTarot
                 // A triangle one pixel wider than the banner on each side, with its apex 10 rows
                 // above the top; for the left banner that is an apex at (3.5, 12) and a base from
                 // −2 to 9.
-                var pin = Poly((l - 1, t + 0.5f), ((l + r) / 2f, t - 10), (r + 1, t + 0.5f));
-                p.Blob(pin, 0xF496BAFF, 0xD66E9CFF, false);
+                var point = Poly((l - 1, t + 0.5f), ((l + r) / 2f, t - 10), (r + 1, t + 0.5f));
+                p.Blob(point, 0xF496BAFF, 0xD66E9CFF, false);
             }
 
             // the plains
@@ -240,26 +240,26 @@ namespace KittyTarot
             p.Fill(Rect(6, 4, 43, 5).Minus(roof.Edge(false)), 0x6896D2FF);   // its top band
 
             // the charioteer's body
-            var back = Ellipse(13, 32, 37, 50);
-            p.Blob(back, 0xBADCFAFF, 0x54385CFF);
-            p.Fill(back.Minus(back.Edge(false)).And(Rect(22, 34, 28, 50)), 0xE2F1FFFF);   // a stripe down the front
+            var body = Ellipse(13, 32, 37, 50);
+            p.Blob(body, 0xBADCFAFF, 0x54385CFF);
+            p.Fill(body.Minus(body.Edge(false)).And(Rect(22, 34, 28, 50)), 0xE2F1FFFF);   // a stripe down the front
             // Each crescent is an ellipse minus a copy moved 2 right and 1 up.
             foreach (int x in new[] { 15, 30 })
                 p.Blob(Ellipse(x, 33, x + 5, 38).Minus(Ellipse(x + 2, 32, x + 7, 37)),
                        0xFFE8A0FF, 0x54385CFF);                                  // two crescents
 
-            var (cx, chy) = CatHead(p, 17, 19, 33, 33, 0xFFFFFFFF, Eyes.Open);
+            var (cx, headY) = CatHead(p, 17, 19, 33, 33, 0xFFFFFFFF, Eyes.Open);
             // Three pixels in a small triangle near the top of the head, plus two pairs seven
             // columns either side of the head's centre.
             foreach (var (x, y) in new[] { (cx - 1, 20), (cx + 1, 20), (cx, 21),
-                                           (cx - 7, chy + 1), (cx - 7, chy + 2), (cx + 7, chy + 1), (cx + 7, chy + 2) })
+                                           (cx - 7, headY + 1), (cx - 7, headY + 2), (cx + 7, headY + 1), (cx + 7, headY + 2) })
                 p[x, y] = 0xD6C4F7FF;                                            // marks on its head
             p.Stamp(Sprites.Crown, cx - 5, 13, Key(('k', 0x54385CFF), ('y', 0xFFE8A0FF), ('Y', 0xF6C86EFF), ('r', 0xF496BAFF), ('b', 0xBADCFAFF)));
 
             // the wheels
             foreach (float wx in new[] { 6.5f, 43.5f })
             {
-                var rimO = Circle(wx, 49, 5.8f).Minus(Circle(wx, 49, 3.9f));
+                var rim = Circle(wx, 49, 5.8f).Minus(Circle(wx, 49, 3.9f));
                 var spokes = Line(1.2f, (wx - 4, 49), (wx + 4, 49))
                               .Or(Line(1.2f, (wx, 45), (wx, 53)))
                               .Or(Line(1.2f, (wx - 3, 46), (wx + 3, 52)))
@@ -267,7 +267,7 @@ namespace KittyTarot
                 // Spokes are clipped to radius 4.2, so the rim drawn next (the ring from 3.9 to
                 // 5.8) covers their ends.
                 p.Fill(spokes.And(Circle(wx, 49, 4.2f)), 0xD67C60FF);
-                p.Blob(rimO, 0xF0A078FF, 0x54385CFF);
+                p.Blob(rim, 0xF0A078FF, 0x54385CFF);
                 p.Blob(Circle(wx, 49, 1.5f), 0xFFE8A0FF, 0x54385CFF);
             }
 
@@ -350,12 +350,12 @@ namespace KittyTarot
             p.Blob(Ellipse(14, 15, 36, 38), 0xD6C4F7FF, 0x54385CFF);
 
             // his cat
-            var (cx, chy) = CatHead(p, 18, 19, 32, 32, 0xFFF9F2FF, Eyes.Sleepy, 0xFFE8A0FF, 0xD6C4F7FF);
+            var (cx, headY) = CatHead(p, 18, 19, 32, 32, 0xFFF9F2FF, Eyes.Sleepy, 0xFFE8A0FF, 0xD6C4F7FF);
             // Drawn after the head, so the head cannot cover these shadow pixels from row 30 down.
             p.Fill(Ellipse(14, 15, 36, 38).Edge(false).Rows(y => y >= 30), 0x54385CFF);   // the hood's shadow
             // A triangle hanging from 5 to 14 rows below the head's second coordinate, centred on
             // the first.
-            p.Blob(Poly((cx - 4f, chy + 5), (cx + 4, chy + 5), (cx, chy + 14)), 0xFFFFFFFF, 0x54385CFF); // his beard
+            p.Blob(Poly((cx - 4f, headY + 5), (cx + 4, headY + 5), (cx, headY + 14)), 0xFFFFFFFF, 0x54385CFF); // his beard
             p.Blob(Line(4.5f, (18, 38), (12.5f, 32)), 0xD6C4F7FF, 0x54385CFF);   // his arm, holding up the lantern
             p.Blob(Ellipse(8, 28, 13, 33), 0xF0E8FFFF, 0x54385CFF);
 

@@ -180,9 +180,9 @@ namespace KittyTarot
             // A clasp at the waist, then her head and her crown.
             p.Blob(Rect(23, 40, 27, 43), 0xffe8a0ffu, 0x54385cffu, true);
             // The crown's left edge is placed 5 columns left of the x that CatHead returns.
-            int h = CatHead(p, 17, 20, 33, 34, 0x8c6896ffu, Eyes.Iris,
+            int headX = CatHead(p, 17, 20, 33, 34, 0x8c6896ffu, Eyes.Iris,
                             0xffe8a0ffu, 0, 0xffffffffu).Item1;
-            p.Stamp(Sprites.Crown, h - 5, 14, Key(
+            p.Stamp(Sprites.Crown, headX - 5, 14, Key(
                 ('k', 0x54385cffu), ('y', 0xffe8a0ffu), ('Y', 0xf6c86effu),
                 ('r', 0xf496baffu), ('b', 0xbadcfaffu)));
 
@@ -422,9 +422,9 @@ namespace KittyTarot
             foreach (var s in new (float, float, float, float)[]
                      { (20, 28, 8, 15), (20, 31, 6, 26), (20, 34, 9, 36) })
             {
-                Mask st = Line(1f, (s.Item1, s.Item2), (s.Item3, s.Item4));
+                Mask stroke = Line(1f, (s.Item1, s.Item2), (s.Item3, s.Item4));
                 // Each stroke is mirrored as well, so both wings get the same three strokes.
-                p.Fill(st.Or(Mirror(st)).And(wing.Minus(wing.Edge(false))), 0xf496baffu);
+                p.Fill(stroke.Or(Mirror(stroke)).And(wing.Minus(wing.Edge(false))), 0xf496baffu);
             }
 
             // The robe, shaded on the right, with the square on her chest.

@@ -33,12 +33,12 @@ namespace KittyTarot
             p.Fill(tunic.Minus(tunic.Edge(false)).And(Where((x, y) => y == 44)), 0xF6C86EFFu);
             p.Fill(tunic.Minus(tunic.Edge(false)).And(Where((x, y) => y >= 52)), Palette.RibbonShade(suit));
             // head
-            int em = CatHead(p, 18, 20, 30, 32, fur, Eyes.Open).Item1;
+            int headX = CatHead(p, 18, 20, 30, 32, fur, Eyes.Open).Item1;
             // cap and its feather
-            p.Blob(Ellipse(em - 7, 14, em + 4, 20).And(Where((x, y) => y <= 18)), Palette.RibbonShade(suit));
-            // The cap and feather are placed from em, the first value CatHead returns, so they
+            p.Blob(Ellipse(headX - 7, 14, headX + 4, 20).And(Where((x, y) => y <= 18)), Palette.RibbonShade(suit));
+            // The cap and feather are placed from headX, the first value CatHead returns, so they
             // follow the head. The cap ellipse is cut to rows 18 and above.
-            p.Blob(Line(2f, (em + 3, 15), (em + 8, 9)), 0xFFFFFFFFu);
+            p.Blob(Line(2f, (headX + 3, 15), (headX + 8, 9)), 0xFFFFFFFFu);
             // sleeve
             p.Blob(Line(3.4f, (29, 37), (35, 33)), rib);
             // Wands and Swords take the raised pose; Cups, Pentacles and any other suit value take
@@ -70,16 +70,16 @@ namespace KittyTarot
             // The pony is pasted first, 5 rows down, so every later layer of the rider covers it.
             p.Paste(Pony(Palette.SkyBottom(suit)), 0, 5);
             // collar with a dotted trim
-            var pel = Rect(13, 41, 27, 49);
-            p.Blob(pel, rib);
+            var collar = Rect(13, 41, 27, 49);
+            p.Blob(collar, rib);
             // Only even columns on row 48 inside the collar turn white, which gives a dashed trim.
-            p.Fill(pel.Minus(pel.Edge(false)).And(Where((x, y) => y == 48 && x % 2 == 0)), 0xFFFFFFFFu);
+            p.Fill(collar.Minus(collar.Edge(false)).And(Where((x, y) => y == 48 && x % 2 == 0)), 0xFFFFFFFFu);
             p.Blob(Ellipse(14, 30, 26, 45), 0xF0E8FFFFu);
             p.Fill(Rect(16, 36, 24, 37), rib);
-            int em = CatHead(p, 14, 18, 26, 30, fur, Eyes.Open).Item1;
-            // This stroke starts above the head at em - 1 and bends left to em - 10, so it moves
+            int headX = CatHead(p, 14, 18, 26, 30, fur, Eyes.Open).Item1;
+            // This stroke starts above the head at headX - 1 and bends left to headX - 10, so it moves
             // with the head.
-            p.Blob(Line(2.6f, (em - 1, 13), (em - 5, 8), (em - 10, 9)), rib);
+            p.Blob(Line(2.6f, (headX - 1, 13), (headX - 5, 8), (headX - 10, 9)), rib);
             p.Blob(Line(3.4f, (24, 36), (30, 33)), 0xF0E8FFFFu);
             // The same suit split as the page, with the paw again painted after Held.
             if (suit == Deck.Wands || suit == Deck.Swords)
@@ -102,48 +102,48 @@ namespace KittyTarot
             uint chair = (suit == Deck.Cups || suit == Deck.Swords) ? 0xFFE8A0FFu : 0xD6C4F7FFu;
             uint back = (suit == Deck.Cups || suit == Deck.Swords) ? 0xF6C86EFFu : 0xB098E4FFu;
             // chair back with a ring on its round top
-            var cb = Rect(10, 16, 39, 64).Or(Circle(24.5f, 16, 9));
-            p.Blob(cb, chair);
+            var chairBack = Rect(10, 16, 39, 64).Or(Circle(24.5f, 16, 9));
+            p.Blob(chairBack, chair);
             // The ring is the band between radius 5.5 and 6.5 around the top circle's centre,
             // clipped to the chair's interior so the outline stays whole.
-            p.Fill(cb.Minus(cb.Edge(false)).And(Circle(24.5f, 16, 6.5f).Minus(Circle(24.5f, 16, 5.5f))), back);
+            p.Fill(chairBack.Minus(chairBack.Edge(false)).And(Circle(24.5f, 16, 6.5f).Minus(Circle(24.5f, 16, 5.5f))), back);
             // seat
-            var st = Rect(8, 44, 41, 66);
-            p.Blob(st, chair);
+            var seat = Rect(8, 44, 41, 66);
+            p.Blob(seat, chair);
             // Rows 63 and below of the seat take the deeper colour as a skirting.
-            p.Fill(st.Minus(st.Edge(false)).And(Where((x, y) => y >= 63)), back);
+            p.Fill(seat.Minus(seat.Edge(false)).And(Where((x, y) => y >= 63)), back);
             // The heart is stamped after both chair parts, so it lies on top of the ring.
             p.Stamp(Sprites.Heart7, 21, 9, Sprites.Two());
             // robe: hangs to the floor
             var robe = Ellipse(13, 30, 36, 46).Or(Poly((14, 38), (35, 38), (38, 66), (11, 66)));
             p.Blob(robe, rib);
-            // rbi, the robe less its Edge(false) mask, clips both trims below so neither covers
+            // robeInside, the robe less its Edge(false) mask, clips both trims below so neither covers
             // the robe's outline.
-            var rbi = robe.Minus(robe.Edge(false));
+            var robeInside = robe.Minus(robe.Edge(false));
             if (queen)
             {   // a centre panel with two stripes
-                p.Fill(rbi.And(Poly((22, 34), (27, 34), (31, 66), (18, 66))), 0xFFFFFFFFu);
+                p.Fill(robeInside.And(Poly((22, 34), (27, 34), (31, 66), (18, 66))), 0xFFFFFFFFu);
                 // The stripes are the overlap of rows 50 and 58, the robe interior and the same
                 // trapezoid, so they run only across the panel.
-                p.Fill(rbi.And(Where((x, y) => y == 50 || y == 58)).And(Poly((22, 34), (27, 34), (31, 66), (18, 66))), 0xFFC4DAFFu);
+                p.Fill(robeInside.And(Where((x, y) => y == 50 || y == 58)).And(Poly((22, 34), (27, 34), (31, 66), (18, 66))), 0xFFC4DAFFu);
             }
             else
             {   // two bands down the robe, speckled
-                p.Fill(rbi.And(Line(3f, (21, 33), (17, 66)).Or(Line(3f, (28, 33), (32, 66)))), 0xFFFFFFFFu);
+                p.Fill(robeInside.And(Line(3f, (21, 33), (17, 66)).Or(Line(3f, (28, 33), (32, 66)))), 0xFFFFFFFFu);
                 // The bands are filled again where x + y is a multiple of 4, which gives diagonal
                 // speckles: (21, 35) and (22, 34) share one diagonal.
-                p.Fill(rbi.And(Line(3f, (21, 33), (17, 66)).Or(Line(3f, (28, 33), (32, 66)))).And(Where((x, y) => (x + y) % 4 == 0)), 0x8C6896FFu);
+                p.Fill(robeInside.And(Line(3f, (21, 33), (17, 66)).Or(Line(3f, (28, 33), (32, 66)))).And(Where((x, y) => (x + y) % 4 == 0)), 0x8C6896FFu);
             }
             var head = CatHead(p, 17, 19, 32, 33, fur, queen ? Eyes.Iris : Eyes.Happy);
-            // em is used as an x position and en as a y position for the beard and crown below.
-            int em = head.Item1, en = head.Item2;
+            // headX is used as an x position and headY as a y position for the beard and crown below.
+            int headX = head.Item1, headY = head.Item2;
             if (!queen)
             {   // a beard under the head
-                // The beard triangle hangs from en + 6 down to en + 10, centred on em.
-                p.Blob(Poly((em - 3, en + 6), (em + 3, en + 6), (em, en + 10)), fur);
+                // The beard triangle hangs from headY + 6 down to headY + 10, centred on headX.
+                p.Blob(Poly((headX - 3, headY + 6), (headX + 3, headY + 6), (headX, headY + 10)), fur);
             }
             // crown on both
-            p.Stamp(Sprites.Crown, em - 5, 13, Key(('k', 0x54385CFFu), ('y', 0xFFE8A0FFu), ('Y', 0xF6C86EFFu), ('r', 0xF496BAFFu), ('b', 0xBADCFAFFu)));
+            p.Stamp(Sprites.Crown, headX - 5, 13, Key(('k', 0x54385CFFu), ('y', 0xFFE8A0FFu), ('Y', 0xF6C86EFFu), ('r', 0xF496BAFFu), ('b', 0xBADCFAFFu)));
             p.Blob(Line(3.4f, (31, 42), (33, 38)), rib);
             // Raised pose for Wands and Swords, low pose for the rest, with the paw painted over
             // the item in both.
@@ -221,8 +221,8 @@ namespace KittyTarot
             p.Fill(Ellipse(9, 40, 11, 41).Or(Ellipse(36, 22, 38, 23)), 0x7EC4A0FFu);
             // Two circles of radius 4.6 form the lobes and the triangle down to (29, 27) forms the
             // point; the small pale circle marks a highlight on the left lobe.
-            var cr = Circle(24.5f, 15, 4.6f).Or(Circle(33.5f, 15, 4.6f)).Or(Poly((20.2f, 16.5f), (37.8f, 16.5f), (29, 27)));
-            p.Blob(cr, 0xF496BAFFu);
+            var heart = Circle(24.5f, 15, 4.6f).Or(Circle(33.5f, 15, 4.6f)).Or(Poly((20.2f, 16.5f), (37.8f, 16.5f), (29, 27)));
+            p.Blob(heart, 0xF496BAFFu);
             p.Fill(Circle(23.5f, 14, 1.4f), 0xFFE4EEFFu);
             PawFromCloud(p, 24, 47);
             return p;
@@ -398,13 +398,13 @@ namespace KittyTarot
             p.Run(0, 54, W, 0x7EC4A0FFu);
             GroundBits(p, new (int, int)[]{ (3, 66), (44, 68) }, new (int, int)[]{ (8, 64), (40, 65), (24, 68) });
 
-            // The brow is centred on em from SittingCat. It rises to a point at row 13, takes a
+            // The brow is centred on headX from SittingCat. It rises to a point at row 13, takes a
             // darker base from row 26 down and has a white ball at row 12.
-            int em = SittingCat(p, 25, 27, 0xFFF8D6FFu, Eyes.Happy, 0xFFFFFFFFu).Item1;
-            var brow = Poly((em - 4.5f, 29), (em, 13), (em + 4.5f, 29));
+            int headX = SittingCat(p, 25, 27, 0xFFF8D6FFu, Eyes.Happy, 0xFFFFFFFFu).Item1;
+            var brow = Poly((headX - 4.5f, 29), (headX, 13), (headX + 4.5f, 29));
             p.Blob(brow, 0xF496BAFFu);
             p.Fill(brow.Minus(brow.Edge(false)).And(Where((x, y) => y >= 26)), 0xD66E9CFFu);
-            p.Blob(Circle(em, 12, 1.6f), 0xFFFFFFFFu);
+            p.Blob(Circle(headX, 12, 1.6f), 0xFFFFFFFFu);
 
             // 49 points sample t from 0 to 2π in steps of π/24, so the last point meets the first
             // and the loop closes. The curve is a lemniscate of Bernoulli stretched to 24 across
@@ -435,10 +435,10 @@ namespace KittyTarot
             p.Fill(Where((x, y) => y >= 52), 0xB4E6C8FFu);
             p.Run(0, 52, W, 0x7EC4A0FFu);
             // brick wall around an arched opening
-            var house = Ellipse(8, 22, 41, 70).Or(Rect(8, 46, 41, H));
+            var opening = Ellipse(8, 22, 41, 70).Or(Rect(8, 46, 41, H));
             // Where((x, y) => true) holds every pixel, so the wall is everything outside the
             // opening, an ellipse top joined to a rectangle from row 46 to the bottom.
-            var wall = Where((x, y) => true).Minus(house);
+            var wall = Where((x, y) => true).Minus(opening);
             Blocks(p, wall, 0xFFE2CEFFu, 0xFFC8A6FFu);
             p.Fill(wall.Edge(true), 0x8C6896FFu);
             // The floor from row 62 down covers the wall's lower courses.
@@ -460,16 +460,16 @@ namespace KittyTarot
             p.Blob(Rect(18, 24, 24, 28), 0xD6C4F7FFu);                // tool head
             p.Blob(Ellipse(17, 33, 21, 37), 0xFFF8D6FFu);                    // paw round the handle
             // two small cats at the right, each with a band across the body
-            var chest = new (int, int, uint, uint)[]{ (30, 40, 0xFFE2CEFFu, 0xFFC4DAFFu), (42, 39, 0xFFFFFFFFu, 0xD6C4F7FFu) };
-            for (int c = 0; c < chest.Length; c++)
+            var cats = new (int, int, uint, uint)[]{ (30, 40, 0xFFE2CEFFu, 0xFFC4DAFFu), (42, 39, 0xFFFFFFFFu, 0xD6C4F7FFu) };
+            for (int c = 0; c < cats.Length; c++)
             {
                 // Each tuple holds a position, body colour and band colour. The band fills rows py
                 // + 11 to py + 18 inside an ellipse under the cat: for (30, 40) that is rows
                 // 51..58 within x 23..37.
-                var (px, py, duty, fixer) = chest[c];
-                SmallCat(p, px, py, duty, Eyes.Open, false);
+                var (px, py, body, band) = cats[c];
+                SmallCat(p, px, py, body, Eyes.Open, false);
                 var pane = Ellipse(px - 7, py + 8, px + 7, py + 22);
-                p.Fill(pane.Minus(pane.Edge(false)).And(Where((x, y) => y >= py + 11 && y <= py + 18)), fixer);
+                p.Fill(pane.Minus(pane.Edge(false)).And(Where((x, y) => y >= py + 11 && y <= py + 18)), band);
             }
             p.Blob(Rect(31, 52, 42, 59), 0xFFFFFFFFu, 0x8C6896FFu, true);         // stacked case
             // Only the part of the ellipse outline within rows 54..58 is kept, which gives an arc

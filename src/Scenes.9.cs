@@ -22,28 +22,28 @@ namespace KittyTarot
             Scenes.ShadedCloud(p, 0xf0e8ffff, 0xb098e4ff, 0xd6c4f7ff,
                 (3f, 3f, 5f), (12f, 1f, 6f), (21f, 3f, 5f), (30f, 1f, 6f), (39f, 3f, 5f), (47f, 2f, 5f));
             // rain
-            foreach ((int X, int Y)s in new[] {
+            foreach ((int X, int Y) drop in new[] {
                 (5, 13), (45, 15), (3, 29), (47, 33), (7, 45), (43, 47), (17, 12), (34, 13), (45, 60), (30, 64) })
                 p.Dots(0x8cb8e8ff,
-                    (s.X, s.Y), (s.X, s.Y + 1), (s.X - 1, s.Y + 2));
+                    (drop.X, drop.Y), (drop.X, drop.Y + 1), (drop.X - 1, drop.Y + 2));
             // The swords go in before the heart so the heart covers their lower parts.
             ThreeSwords(p);
             // The two circles of radius 8.5, centred at x 17.5 and 31.5, form the lobes, and the
             // triangle from row 31.5 down to (24.5, 50) forms the point.
-            Mask roof = Circle(17.5f, 28f, 8.5f).Or(Circle(31.5f, 28f, 8.5f))
+            Mask heart = Circle(17.5f, 28f, 8.5f).Or(Circle(31.5f, 28f, 8.5f))
                                                 .Or(Poly((9.6f, 31.5f), (39.4f, 31.5f), (24.5f, 50f)));
-            p.Blob(roof, 0xf496baff, 0x54385cff);
+            p.Blob(heart, 0xf496baff, 0x54385cff);
             // Subtracting the edge keeps the shading off the heart's rim.
-            Mask shaded = roof.Minus(roof.Edge(false));
+            Mask shaded = heart.Minus(heart.Edge(false));
             p.Fill(shaded.And(Where((x, y) => y >= 42)), 0xd66e9cff);  // the lower part, in shadow
             p.Fill(Circle(13.5f, 24.5f, 2f), 0xffe4eeff);              // a highlight at the top left
             // the swords again, drawn over the heart down to row 25
-            Picture m = new Picture(W, H);
-            ThreeSwords(m);
+            Picture swords = new Picture(W, H);
+            ThreeSwords(swords);
             // The swords are drawn again on a separate picture, and only its rows 0 to 25 are
             // pasted, so the blades show in front of the top of the heart but stay behind it lower
             // down.
-            p.Paste(m, 0, 0, Where((x, y) => y <= 25));
+            p.Paste(swords, 0, 0, Where((x, y) => y <= 25));
             // Two three-pixel arcs centred at x 18 and x 30 and a four-pixel mouth between them at
             // x 23 to 26.
             p.Dots(0x54385cff, (17, 33), (18, 34), (19, 33), (29, 33), (30, 34), (31, 33), (23, 37), (24, 36), (25, 36), (26, 37));
@@ -96,8 +96,8 @@ namespace KittyTarot
             Mask roof = Ellipse(14f, 38f, 43f, 50f);
             p.Blob(roof, 0xffffffff, 0x54385cff);
             // Taking the interior keeps the shading of the right half off the outline.
-            Mask roofInt = roof.Minus(roof.Edge(false));
-            Mask shade = roofInt.And(Where((x, y) => x >= 27));
+            Mask roofInside = roof.Minus(roof.Edge(false));
+            Mask shade = roofInside.And(Where((x, y) => x >= 27));
             p.Fill(shade, 0xbadcfaff);                            // the right side in shadow
             // Columns 27 and 28 get a lighter strip where the shade begins.
             p.Fill(shade.And(Where((x, y) => x <= 28)), 0xe2f1ffff);
@@ -185,9 +185,9 @@ namespace KittyTarot
             // the boat
             Mask prow = Poly((-1f, 50f), (50f, 50f), (45f, 62f), (5f, 62f));
             p.Blob(prow, 0xf0a078ff, 0x54385cff, false);
-            Mask prowInt = prow.Minus(prow.Edge(false));
+            Mask prowInside = prow.Minus(prow.Edge(false));
             // Single-row stripes on rows 51 and 56 inside the outline.
-            p.Fill(prowInt.And(Where((x, y) => y == 51)), 0xffc8a6ff); p.Fill(prowInt.And(Where((x, y) => y == 56)), 0xd67c60ff);
+            p.Fill(prowInside.And(Where((x, y) => y == 51)), 0xffc8a6ff); p.Fill(prowInside.And(Where((x, y) => y == 56)), 0xd67c60ff);
             // A 38-pixel run from x 6 on row 63, just under the hull's bottom edge at row 62.
             p.Run(6, 63, 38, 0xe2f1ffff);
             return p;
@@ -225,11 +225,11 @@ namespace KittyTarot
             // the sack, and the cat walking off with it
             Mask sack = Poly((8f, 42f), (29f, 42f), (27f, 57f), (10f, 57f));
             p.Blob(sack, 0xffc8a6ff, 0x54385cff);
-            Mask sackInt = sack.Minus(sack.Edge(false));
+            Mask sackInside = sack.Minus(sack.Edge(false));
             // Every third row inside the outline gets the darker stripe, and row 43, just under
             // the top edge at 42, gets a highlight.
-            p.Fill(sackInt.And(Where((x, y) => y % 3 == 0)), 0xf0a078ff);
-            p.Fill(sackInt.And(Where((x, y) => y == 43)), 0xffe2ceff);
+            p.Fill(sackInside.And(Where((x, y) => y % 3 == 0)), 0xf0a078ff);
+            p.Fill(sackInside.And(Where((x, y) => y == 43)), 0xffe2ceff);
             // Pasted last, and mirrored, so the cat stands over the sack.
             p.Paste(WalkingCat(0xffffffff, Scenes.Eyes.Happy).Mirrored(), 5, 38);
             return p;
@@ -288,16 +288,16 @@ namespace KittyTarot
             Mask bed = Rect(4, 60, W, 73).Or(Ellipse(8f, 55f, 62f, 75f));
             p.Blob(bed, 0xffc4daff, 0x54385cff, false);
             // Here the interior is cut with Edge(true), while other shapes use Edge(false).
-            Mask bedInt = bed.Minus(bed.Edge(true));
+            Mask bedInside = bed.Minus(bed.Edge(true));
             // 7 by 7 checks: cells whose x/7 + y/7 is even take the lighter colour.
-            p.Fill(bedInt.And(Where((x, y) => (x / 7 + y / 7) % 2 == 0)), 0xf0e8ffff);
+            p.Fill(bedInside.And(Where((x, y) => (x / 7 + y / 7) % 2 == 0)), 0xf0e8ffff);
             // flowers stamped on the quilt
             for (int y0 = 58; y0 < H; y0 += 7)
                 for (int x0 = 9 + (int)(y0 / 7 % 2) * 7; x0 < W; x0 += 14)
                 {
                     // A flower is stamped only where both its corner pixel and the one 2 pixels
                     // down and right lie inside the quilt.
-                    if (!bedInt[x0, y0] || !bedInt[x0 + 2, y0 + 2]) continue;
+                    if (!bedInside[x0, y0] || !bedInside[x0 + 2, y0 + 2]) continue;
                     // Sprite letter 'y' gets yellow and every other letter gets pink.
                     p.Stamp(Sprites.Flower, x0, y0, letter => letter == 'y' ? 0xf6c86eff : 0xd66e9cff);
                 }
@@ -375,11 +375,11 @@ namespace KittyTarot
             // the battlements, with flowers below them
             Mask edge = Rect(-1, 51, W, 73); for (int x = -3; x < W; x += 10) edge = edge.Or(Rect(x, 46, x + 5, 51));
             p.Blob(edge, 0xf0e8ffff, 0x54385cff, false);
-            Mask edgeInt = edge.Minus(edge.Edge(false));
+            Mask edgeInside = edge.Minus(edge.Edge(false));
             // Mortar rows sit at 58 and 65, and the vertical joints shift 4 pixels per course.
             // Rows 53 to 58 use x % 8 == 0, rows 59 to 65 use x 4, 12 and so on, and from row 66
             // the offset of 8 brings the joints back to x 0, 8.
-            p.Fill(edgeInt.And(Where((x, y) => y == 58 || y == 65 || (y > 52 && (x + (y > 58 ? 4 : 0) + (y > 65 ? 4 : 0)) % 8 == 0))), 0xd6c4f7ff); // the brickwork
+            p.Fill(edgeInside.And(Where((x, y) => y == 58 || y == 65 || (y > 52 && (x + (y > 58 ? 4 : 0) + (y > 65 ? 4 : 0)) % 8 == 0))), 0xd6c4f7ff); // the brickwork
             // The flowers go in after the brickwork so they sit on top of it.
             Roses(p, (20, 60)); Lilies(p, (27, 60));
             return p;
