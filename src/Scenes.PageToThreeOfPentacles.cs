@@ -77,8 +77,8 @@ namespace KittyTarot
             p.Blob(Ellipse(14, 30, 26, 45), 0xF0E8FFFFu);
             p.Fill(Rect(16, 36, 24, 37), rib);
             int headX = CatHead(p, 14, 18, 26, 30, fur, Eyes.Open).Item1;
-            // This stroke starts above the head at headX - 1 and bends left to headX - 10, so it moves
-            // with the head.
+            // This stroke starts above the head at headX - 1 and bends left to headX - 10, so it
+            // moves with the head.
             p.Blob(Line(2.6f, (headX - 1, 13), (headX - 5, 8), (headX - 10, 9)), rib);
             p.Blob(Line(3.4f, (24, 36), (30, 33)), 0xF0E8FFFFu);
             // The same suit split as the page, with the paw again painted after Held.
@@ -117,8 +117,8 @@ namespace KittyTarot
             // robe: hangs to the floor
             var robe = Ellipse(13, 30, 36, 46).Or(Poly((14, 38), (35, 38), (38, 66), (11, 66)));
             p.Blob(robe, rib);
-            // robeInside, the robe less its Edge(false) mask, clips both trims below so neither covers
-            // the robe's outline.
+            // robeInside, the robe less its Edge(false) mask, clips both trims below so neither
+            // covers the robe's outline.
             var robeInside = robe.Minus(robe.Edge(false));
             if (queen)
             {   // a centre panel with two stripes
@@ -135,7 +135,7 @@ namespace KittyTarot
                 p.Fill(robeInside.And(Line(3f, (21, 33), (17, 66)).Or(Line(3f, (28, 33), (32, 66)))).And(Where((x, y) => (x + y) % 4 == 0)), 0x8C6896FFu);
             }
             var head = CatHead(p, 17, 19, 32, 33, fur, queen ? Eyes.Iris : Eyes.Happy);
-            // headX is used as an x position and headY as a y position for the beard and crown below.
+            // headX is used as an x position and headY as a y position for the beard and crown.
             int headX = head.Item1, headY = head.Item2;
             if (!queen)
             {   // a beard under the head

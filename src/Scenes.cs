@@ -63,7 +63,7 @@ namespace KittyTarot
     /// </summary>
     private static void Rod(Picture p, uint colour, float x0, float y0, float x1, float y1)
     {
-      p.Fill(Line(3f, (x0, y0), (x1, y1)), Palette.Ink);         // outline
+      p.Fill(Line(3f, (x0, y0), (x1, y1)), Palette.Ink);          // outline
       p.Fill(Line(1.2f, (x0, y0), (x1, y1)), colour);             // and the wood or steel
     }
 
@@ -100,9 +100,9 @@ namespace KittyTarot
       float a = dx / length, b = dy / length;
       float gx = endX - a * 4.5f, gy = endY - b * 4.5f;
 
-      p.Fill(Line(1f, (tipX, tipY), (tipX + a * 2f, tipY + b * 2f)), Palette.Ink);   // the point
+      p.Fill(Line(1f, (tipX, tipY), (tipX + a * 2f, tipY + b * 2f)), Palette.Ink);    // the point
       Rod(p, Palette.White, tipX + a * 2.5f, tipY + b * 2.5f, gx, gy);                 // the blade
-      Rod(p, Palette.Pink3, gx, gy, endX - a, endY - b);                             // the grip
+      Rod(p, Palette.Pink3, gx, gy, endX - a, endY - b);                               // the grip
       // (-b, a) is perpendicular to the blade, giving a guard about 4.8 wide. For tip (10,10) and
       // end (10,30), the guard runs from (7.6,25.5) to (12.4,25.5), the blade from (10,12.5) to
       // (10,25.5), and the grip on to (10,29).
@@ -266,7 +266,7 @@ namespace KittyTarot
       Mask kittenFaceMask = kittenFace.Minus(kittenFace.Edge(false));
       p.Fill(kittenFaceMask.And(Ellipse(25, 28, 32, 35)), 0xFFC8A6FFu);
       p.Fill(kittenFaceMask.And(Ellipse(36, 28, 43, 34)), 0x8C6896FFu);
-      p.Dots(Palette.Ink, (30, 38), (31, 37), (32, 38), (36, 38), (37, 37), (38, 38));  // the closed eyes
+      p.Dots(Palette.Ink, (30, 38), (31, 37), (32, 38), (36, 38), (37, 37), (38, 38));   // the closed eyes
       p.Dots(0xD66E9CFFu, (34, 39));
       p.Dots(Palette.Ink, (33, 40), (35, 40));
       p.Dots(0xFFC4DAFFu, (29, 40), (30, 40), (38, 40), (39, 40));  // cheek fluff
@@ -343,7 +343,7 @@ namespace KittyTarot
         // This brighter pixel replaces one of the glow dots just painted.
         p[wx + 1, wy + 3] = 0xFFE8A0FFu;
       }
-      p.Blob(Rect(23, 53, 26, 58).Or(Circle(24.5f, 53, 1.6f)), 0xF0A078FFu, Palette.Ink, true);   // door
+      p.Blob(Rect(23, 53, 26, 58).Or(Circle(24.5f, 53, 1.6f)), 0xF0A078FFu, Palette.Ink, true);    // door
 
       foreach (var (mx, my) in new[] { (19f, 15f), (24f, 12f), (29f, 15f) })
       {
